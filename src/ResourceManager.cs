@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class ResourceManager : MonoBehaviour {
 
     /// <summary>
-    /// Start adds only Food (at 1) and Wood (at 0); indexing any other type throws
+    /// Start adds Food (at 1), Wood and Spear (at 0); indexing any other type throws
     /// KeyNotFoundException.
     /// </summary>
     public Dictionary<ResourceType, int> resources = new Dictionary<ResourceType, int>();
@@ -36,9 +36,11 @@ public class ResourceManager : MonoBehaviour {
 
     void Start()
     {
+        Instance = this;
         resources = new Dictionary<ResourceType, int>();
         resources.Add(ResourceType.Food, 1);
         resources.Add(ResourceType.Wood, 0);
+        resources.Add(ResourceType.Spear, 0);
     }
     
     void Update() {

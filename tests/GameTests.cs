@@ -228,6 +228,47 @@ public class GameTests
     }
 
     [Fact]
+    public void WoodButtonMakesASpearAndRefusesWithoutWood()
+    {
+        ResourceManager manager = StartGame();
+        Example.Step("OnWoodButton_Click");
+        Assert.Equal(0, manager.resources[ResourceType.Spear]);
+        Example.Step(Lumber);
+        Example.Step("OnWoodButton_Click");
+        Assert.Equal(0, manager.resources[ResourceType.Wood]);
+        Assert.Equal(1, manager.resources[ResourceType.Spear]);
+    }
+
+    [Fact]
+    public void HuntingSpendsASpearAndSometimesCatchesABoar()
+    {
+        ResourceManager manager = StartGame();
+        string log = "";
+        for (int i = 0; i < 100 && !log.Contains("You caught a boar!"); i++)
+        {
+            manager.PickUpResource("Spear");
+            log = Logged(() => Assert.True(manager.UseResource(ResourceType.Spear, 1)));
+            Assert.Equal(0, manager.resources[ResourceType.Spear]);
+        }
+        Assert.Contains("You caught a boar!", log);
+        Assert.Equal(2, manager.resources[ResourceType.Food]);
+        Assert.Equal(26, ScoreManager.FoodCount);
+    }
+
+    [Fact]
+    public void FishHealsAndEatsAFood()
+    {
+        ResourceManager manager = StartGame();
+        double health = Health;
+        new RawFish().UseItem();
+        Assert.Equal(health + 20, Health);
+        manager.PickUpResource("Food");
+        new CookedFish().UseItem();
+        Assert.Equal(health + 60, Health);
+        Assert.Equal(0, manager.resources[ResourceType.Food]);
+    }
+
+    [Fact]
     public void RaftNeedsAWoodScoreOfTwenty()
     {
         StartGame();

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Assets.Scripts
 {
     class AnnouncementManager
@@ -25,7 +27,7 @@ namespace Assets.Scripts
 
         public void MakeAnnouncement(string announcement)
         {
-
+            Debug.Log(announcement);
         }
     }
 }
