@@ -24,7 +24,11 @@ public static class Example
 
     static Example()
     {
-        Application.quitting += () => quit = true;
+        Application.quitting += () =>
+        {
+            Console.WriteLine("Application.Quit");
+            quit = true;
+        };
     }
 
     public static void Main(string[] args)
