@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class ResourceManager : MonoBehaviour {
 
     /// <summary>
-    /// Start adds Food (at 1), Wood and Spear (at 0); indexing any other type throws
+    /// Start adds Food (at 1), Wood, Spear and Ore (at 0); indexing any other type throws
     /// KeyNotFoundException.
     /// </summary>
     public Dictionary<ResourceType, int> resources = new Dictionary<ResourceType, int>();
@@ -41,6 +41,7 @@ public class ResourceManager : MonoBehaviour {
         resources.Add(ResourceType.Food, 1);
         resources.Add(ResourceType.Wood, 0);
         resources.Add(ResourceType.Spear, 0);
+        resources.Add(ResourceType.Ore, 0);
     }
     
     void Update() {
@@ -78,7 +79,7 @@ public class ResourceManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Maps pickup tags to types; anything unlisted, "Metal" included, becomes ResourceType.Null.
+    /// Maps pickup tags to types, "Metal" to ore; anything unlisted becomes ResourceType.Null.
     /// </summary>
     private ResourceType ResourceMapper(string tag)
     {
@@ -90,6 +91,8 @@ public class ResourceManager : MonoBehaviour {
                 return ResourceType.Wood;
             case "Spear":
                 return ResourceType.Spear;
+            case "Metal":
+                return ResourceType.Ore;
             default:
                 return ResourceType.Null;
         }

@@ -5,14 +5,14 @@ public class ReturnToMain : MonoBehaviour
 {
     public GUISkin DefaultGUISkin;
 
-    public int yOffset = Screen.height / 2;
+    public int yOffset;
     public int btnHeight = 100;
     public int btnWidth = 300;
     public int buttonCount = 1;
 
     void Start()
     {
-        
+        yOffset = Screen.height / 2;
     }
 
     // Update is called once per frame

@@ -5,7 +5,7 @@ public class Rope : Resource
 
     public Rope()
     {
-        Name = "Wood";
+        Name = "Rope";
         EnergyRequired = 0;
     }
     public override void UseItem()

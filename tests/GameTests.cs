@@ -151,6 +151,9 @@ public class GameTests
         Example.Step(Boar);
         Assert.Equal(2, manager.resources[ResourceType.Food]);
         Assert.Equal(26, ScoreManager.FoodCount);
+        manager.PickUpResource("Metal");
+        Assert.Equal(1, manager.resources[ResourceType.Ore]);
+        Assert.Equal(21, ScoreManager.MetalCount);
 
         Example.Step("304,264");
         Assert.False(player.canMove);
@@ -204,7 +207,7 @@ public class GameTests
         manager.resources[ResourceType.Wood] = 10;
         Assert.False(manager.UseResource(ResourceType.Wood, 10));
         Assert.Equal(10, manager.resources[ResourceType.Wood]);
-        Assert.False(manager.UseResource(ResourceType.Ore, 1));
+        Assert.False(manager.UseResource(ResourceType.Rope, 1));
     }
 
     [Fact]

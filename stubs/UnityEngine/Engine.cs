@@ -13,7 +13,11 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width { get { return 800; } }
-        public static int height { get { return 600; } }
+        /// <summary>
+        /// Unity refuses it while a script is constructed, its field initializers included.
+        /// </summary>
+        public static int height { get { return constructing ? throw new InvalidOperationException("get_height is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.") : 600; } }
+        internal static bool constructing;
     }
 
     public static class Input

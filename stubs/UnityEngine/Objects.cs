@@ -72,7 +72,16 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            T component = (T)Activator.CreateInstance(typeof(T), true);
+            T component;
+            Screen.constructing = true;
+            try
+            {
+                component = (T)Activator.CreateInstance(typeof(T), true);
+            }
+            finally
+            {
+                Screen.constructing = false;
+            }
             component.gameObject = this;
             components.Add(component);
             return component;
