@@ -78,13 +78,10 @@ public class MapGenerator : MonoBehaviour
                         case boar:
                             boarSprite = Instantiate(boarSprite, location, Quaternion.identity);
 
-                            Collider boarCol = boarSprite.GetComponent<Collider>();
                             // A collider is needed for the raycast in Update to hit this object.
                             if (boarSprite.GetComponent<Collider>() == null)
                             {
                                 boarSprite.AddComponent<BoxCollider>();
-
-                                Collider col = boarSprite.GetComponent<Collider>();
                             }
                             // Setting a component's name renames its GameObject, and Update's
                             // switch matches on exactly "Boar" and "Lumber".
@@ -93,12 +90,9 @@ public class MapGenerator : MonoBehaviour
                         case lumber:
                             lumberSprite = Instantiate(lumberSprite, location, Quaternion.identity);
 
-                            Collider lumberCol = lumberSprite.GetComponent<Collider>();
                             if (lumberSprite.GetComponent<Collider>() == null)
                             {
                                 lumberSprite.AddComponent<BoxCollider>();
-
-                                Collider col = lumberSprite.GetComponent<Collider>();
                             }
                             lumberSprite.GetComponent<Collider>().name = "Lumber";
                             break;
