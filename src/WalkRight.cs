@@ -10,7 +10,7 @@ public class WalkRight : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         Vector3 currRotation = gameObject.transform.rotation.eulerAngles;        
-        Debug.Log((currRotation.y));
+        Debug.Log(currRotation.y);
         // Euler y is read back within 0 to 360, so an exact float compare with 180 can miss near
         // values.
         if ( currRotation.y != 180 ) {
